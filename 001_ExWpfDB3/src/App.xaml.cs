@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ExWpfDB3
+{
+    public partial class App : Application
+    {
+    }
+}
