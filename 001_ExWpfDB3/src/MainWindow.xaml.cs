@@ -287,6 +287,17 @@ namespace ExWpfDB3
             datagrid1.ItemsSource = ds.Tables[0].DefaultView;
         }
 
+        private void btn_del_Click(object sender, RoutedEventArgs e)
+        {
+            // The grid's empty new-row line is not a DataRowView, so it is skipped like no selection.
+            DataRowView drv = datagrid1.SelectedItem as DataRowView;
+            if (drv != null)
+            {
+                // The row stays in the table marked deleted, so the next Update deletes it from the DB.
+                drv.Delete();
+            }
+        }
+
         private void btn_edit_Click(object sender, RoutedEventArgs e)
         {
             // The command builder derives the INSERT, UPDATE and DELETE statements from the
