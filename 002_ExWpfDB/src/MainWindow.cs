@@ -73,9 +73,10 @@ namespace ExWpfDB
         /// <summary>
         /// Runs one insert (state 0), update (1) or delete (2) on the shared connection. The state
         /// picks which form fields become parameters and which message is shown. The parameters
-        /// must be added in the same order as the placeholders in sql_stmt.
+        /// must be added in the same order as the placeholders in sql_stmt. Returns true when a
+        /// row was affected.
         /// </summary>
-        private void AUD(string sql_stmt, int state)
+        private bool AUD(string sql_stmt, int state)
         {
             var showMessage = "";
             OracleCommand command = con.CreateCommand();
@@ -83,43 +84,41 @@ namespace ExWpfDB
             command.CommandText = sql_stmt;
             command.CommandType = CommandType.Text;
 
-            switch (state)
-            {
-                case 0:
-                    showMessage = "Row Inserted Successfully!";
-
-                    // Int32.Parse runs before the try block. An empty or non-numeric Employee ID
-                    // throws out of the click handler instead of being caught below.
-                    command.Parameters.Add("EMPLOYEE_ID", OracleDbType.Int32, 6).Value = Int32.Parse(employee_id_txtbx.Text);
-                    command.Parameters.Add("LAST_NAME", OracleDbType.Varchar2, 25).Value = last_name_txtbx.Text;
-                    command.Parameters.Add("EMAIL", OracleDbType.Varchar2, 25).Value = email_txtbx.Text;
-                    command.Parameters.Add("HIRE_DATE", OracleDbType.Date, 7).Value = date_picker.SelectedDate;
-                    command.Parameters.Add("JOB_ID", OracleDbType.Varchar2, 10).Value = job_id_txt.Text;
-
-                    break;
-
-                case 1:
-                    showMessage = "Row Updated Successfully!";
-
-                    // Positions matter here, not names. OracleCommand binds parameters in the
-                    // order they are added unless BindByName is set. EMPLOYEE_ID therefore comes
-                    // last, matching the WHERE clause at the end of the UPDATE text.
-                    command.Parameters.Add("LAST_NAME", OracleDbType.Varchar2, 25).Value = last_name_txtbx.Text;
-                    command.Parameters.Add("EMAIL", OracleDbType.Varchar2, 25).Value = email_txtbx.Text;
-                    command.Parameters.Add("HIRE_DATE", OracleDbType.Date, 7).Value = date_picker.SelectedDate;
-                    command.Parameters.Add("EMPLOYEE_ID", OracleDbType.Int32, 6).Value = Int32.Parse(employee_id_txtbx.Text);
-
-                    break;
-
-                case 2:
-                    showMessage = "Row Deleted Successfully!";
-
-                    command.Parameters.Add("EMPLOYEE_ID", OracleDbType.Int32, 6).Value = Int32.Parse(employee_id_txtbx.Text);
-                    break;
-            }
-
             try
             {
+                switch (state)
+                {
+                    case 0:
+                        showMessage = "Row Inserted Successfully!";
+
+                        command.Parameters.Add("EMPLOYEE_ID", OracleDbType.Int32, 6).Value = Int32.Parse(employee_id_txtbx.Text);
+                        command.Parameters.Add("LAST_NAME", OracleDbType.Varchar2, 25).Value = last_name_txtbx.Text;
+                        command.Parameters.Add("EMAIL", OracleDbType.Varchar2, 25).Value = email_txtbx.Text;
+                        command.Parameters.Add("HIRE_DATE", OracleDbType.Date, 7).Value = date_picker.SelectedDate;
+                        command.Parameters.Add("JOB_ID", OracleDbType.Varchar2, 10).Value = job_id_txt.Text;
+
+                        break;
+
+                    case 1:
+                        showMessage = "Row Updated Successfully!";
+
+                        // Positions matter here, not names. OracleCommand binds parameters in the
+                        // order they are added unless BindByName is set. EMPLOYEE_ID therefore comes
+                        // last, matching the WHERE clause at the end of the UPDATE text.
+                        command.Parameters.Add("LAST_NAME", OracleDbType.Varchar2, 25).Value = last_name_txtbx.Text;
+                        command.Parameters.Add("EMAIL", OracleDbType.Varchar2, 25).Value = email_txtbx.Text;
+                        command.Parameters.Add("HIRE_DATE", OracleDbType.Date, 7).Value = date_picker.SelectedDate;
+                        command.Parameters.Add("EMPLOYEE_ID", OracleDbType.Int32, 6).Value = Int32.Parse(employee_id_txtbx.Text);
+
+                        break;
+
+                    case 2:
+                        showMessage = "Row Deleted Successfully!";
+
+                        command.Parameters.Add("EMPLOYEE_ID", OracleDbType.Int32, 6).Value = Int32.Parse(employee_id_txtbx.Text);
+                        break;
+                }
+
                 int rs = command.ExecuteNonQuery();
                 // A result of 0 means no row matched, for example an update or delete of an
                 // unknown ID. In that case no message is shown and the grid is not reloaded.
@@ -127,12 +126,13 @@ namespace ExWpfDB
                 {
                     MessageBox.Show(showMessage);
                     updateDataGrid();
+                    return true;
                 }
             }
             catch (Exception )
             {
             }
-           
+            return false;
         }
 
         private void myDataGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -167,12 +167,13 @@ namespace ExWpfDB
         {
             string query = "INSERT INTO EMPLOYEES(EMPLOYEE_ID, LAST_NAME, EMAIL, HIRE_DATE, JOB_ID) VALUES(:EMPLOYEE_ID, :LAST_NAME, :EMAIL, :HIRE_DATE, :JOB_ID)";
 
-            AUD(query, 0);
-            // After an insert, the form switches to edit mode for the entered ID. This happens
-            // even if the insert failed, because AUD does not report its outcome.
-            btn_Add.IsEnabled = false;
-            btn_Update.IsEnabled = true;
-            btn_Delete.IsEnabled = true;
+            // After a successful insert, the form switches to edit mode for the entered ID.
+            if (AUD(query, 0))
+            {
+                btn_Add.IsEnabled = false;
+                btn_Update.IsEnabled = true;
+                btn_Delete.IsEnabled = true;
+            }
 
         }
 
@@ -193,12 +194,17 @@ namespace ExWpfDB
         }
 
         /// <summary>
-        /// Clears only the fields used by the SQL statements and returns the buttons to add mode.
-        /// Phone, salary, commission, manager and department keep their values.
+        /// Clears every field of the form and returns the buttons to add mode.
         /// </summary>
         private void resetAll()
         {
             employee_id_txtbx.Text = "";
+            first_name_txtbx.Text = "";
+            phone_number_txt.Text = "";
+            salary_txt.Text = "";
+            commssion_pct_txt.Text = "";
+            manager_id_txt.Text = "";
+            departent_id_txt.Text = "";
             email_txtbx.Text = "";
             last_name_txtbx.Text = "";
             job_id_txt.Text = "";
