@@ -42,6 +42,13 @@ namespace ExWpfDB3
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             SetConnection();
+            // Without an open connection the first Fill would throw, so the window closes after
+            // the message.
+            if (con.State != ConnectionState.Open)
+            {
+                Close();
+                return;
+            }
             SetInitComboBox();
         }
 
@@ -56,8 +63,7 @@ namespace ExWpfDB3
             con = new OracleConnection(conString);
             try
             {
-                // If opening fails, only the message is shown, and the window keeps running with a
-                // closed connection.
+                // If opening fails, the message is shown and Window_Loaded closes the window.
                 con.Open();
             }
             catch (Exception err)

@@ -23,12 +23,12 @@ namespace ExWpfDB
         {
             // Uses the single connection opened in the constructor. It stays open for the window's
             // lifetime and is closed only in Window_Closed.
-            OracleCommand command = con.CreateCommand();
+            using OracleCommand command = con.CreateCommand();
 
             command.CommandText = "SELECT * FROM EMPLOYEES ORDER BY HIRE_DATE DESC";
             command.CommandType = CommandType.Text;
 
-            OracleDataReader reader = command.ExecuteReader();
+            using OracleDataReader reader = command.ExecuteReader();
 
             DataTable dataTable = new DataTable();
             
@@ -57,6 +57,13 @@ namespace ExWpfDB
         
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            // Without an open connection the grid can't be filled, so the window closes after
+            // setConnection's message.
+            if (con.State != ConnectionState.Open)
+            {
+                Close();
+                return;
+            }
             updateDataGrid();            
         }
 
@@ -79,7 +86,7 @@ namespace ExWpfDB
         private bool AUD(string sql_stmt, int state)
         {
             var showMessage = "";
-            OracleCommand command = con.CreateCommand();
+            using OracleCommand command = con.CreateCommand();
 
             command.CommandText = sql_stmt;
             command.CommandType = CommandType.Text;
@@ -129,8 +136,9 @@ namespace ExWpfDB
                     return true;
                 }
             }
-            catch (Exception )
+            catch (Exception e)
             {
+                MessageBox.Show(e.Message);
             }
             return false;
         }
