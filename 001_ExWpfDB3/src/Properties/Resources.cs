@@ -5,7 +5,7 @@ namespace ExWpfDB3.Properties {
     internal class Resources {
         
         /// <summary>
-        /// This is cached by the ResourceManager getter above.
+        /// This is cached by the ResourceManager getter below.
         /// </summary>
         private static global::System.Resources.ResourceManager resourceMan;
         
